@@ -63,6 +63,9 @@ namespace ControllerStandIn
             }
         }
 
+        /// <summary>
+        /// A null result stands for an agent that does not answer: it is left out of the list.
+        /// </summary>
         public void SetAgentResult(string agent, ushort serviceId, ushort methodId, ResultsList.AgentResult result)
         {
             lock (received)
@@ -114,7 +117,10 @@ namespace ControllerStandIn
                         {
                             result = new ResultsList.AgentResult { name = agent, errorCode = 1 };
                         }
-                        results.agentresult.Add(result);
+                        if (result != null)
+                        {
+                            results.agentresult.Add(result);
+                        }
                     }
                     return ServiceResponse.Create(request, results);
                 }
