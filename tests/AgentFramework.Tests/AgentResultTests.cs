@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.IO.Compression;
-using System.Text;
 using AgentCommProxy.ServiceDaemon;
 using AgentFramework;
 using Xunit;
@@ -14,29 +11,12 @@ namespace AgentFramework.Tests
     {
         private readonly Agent agent = new Agent(new CommunicationServer("http://127.0.0.1:1/", null));
 
-        internal static byte[] Gzip(byte[] data)
-        {
-            var output = new MemoryStream();
-            using (var gzip = new GZipStream(output, CompressionMode.Compress))
-            {
-                gzip.Write(data, 0, data.Length);
-            }
-            return output.ToArray();
-        }
-
-        private static AgentResult Result(byte[] content, bool archived = false)
-        {
-            return new AgentResult(new PC.ResultsList.AgentResult { content = content, archived = archived });
-        }
-
         [Fact]
-        public void FromAgentResultReadsArchivedVersionsAndSingleSections()
+        public void FromAgentResultBuildsOnlyTheSectionAsked()
         {
-            Assert.Equal(new Version(10, 2, 0, 5), agent.FromAgentResult<Version>(Result(Gzip(Encoding.UTF8.GetBytes("10.2.0.5")), true)));
-
             var systemInfo = new PC.Win32_SystemInfo { bios = new PC.Win32_BIOS { caption = "BIOS", releaseDate = "20200115103000.000000+060" } };
             systemInfo.processor.Add(new PC.Win32_Processor { name = "CPU" });
-            AgentResult result = Result(ProtoBufDataSerializer.Serialize(systemInfo));
+            var result = new AgentResult(new PC.ResultsList.AgentResult { content = ProtoBufDataSerializer.Serialize(systemInfo) });
 
             WMI.BIOS bios = agent.FromAgentResult<WMI.BIOS>(result);
             Assert.Equal("BIOS", bios.caption);

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -28,6 +30,16 @@ namespace AgentFramework.Tests
             loopback.Dispose();
         }
 
+        private static byte[] Gzip(byte[] data)
+        {
+            var output = new MemoryStream();
+            using (var gzip = new GZipStream(output, CompressionMode.Compress))
+            {
+                gzip.Write(data, 0, data.Length);
+            }
+            return output.ToArray();
+        }
+
         private void Answer(string agentId, ushort methodId, byte[] content = null, bool archived = false, ushort serviceId = AgentId)
         {
             loopback.Controller.SetAgentResult(agentId, serviceId, methodId, new PC.ResultsList.AgentResult { name = agentId, content = content, archived = archived });
@@ -41,7 +53,7 @@ namespace AgentFramework.Tests
         [Fact]
         public async Task GetAgentInfoReadsVersionsFromOneAgentOrMany()
         {
-            Answer("a1", 1, AgentResultTests.Gzip(Encoding.UTF8.GetBytes("1.2.3.4")), true);
+            Answer("a1", 1, Gzip(Encoding.UTF8.GetBytes("1.2.3.4")), true);
             Answer("a2", 1, Encoding.UTF8.GetBytes("2.0"));
 
             Assert.Equal(new Version(1, 2, 3, 4), await agent.GetAgentInfo("a1", ct));
@@ -322,7 +334,7 @@ namespace AgentFramework.Tests
         public async Task AgentCollectLogsReturnsOneResultPerAgent()
         {
             var debug = new AgentDebugService(loopback.BackEnd) { agentDestinations = new List<string> { "a1", "a2" } };
-            Answer("a1", 3, AgentResultTests.Gzip(Encoding.UTF8.GetBytes("log")), true, AgentDebugId);
+            Answer("a1", 3, Encoding.UTF8.GetBytes("log"), serviceId: AgentDebugId);
             Answer("a2", 3, Encoding.UTF8.GetBytes("log 2"), serviceId: AgentDebugId);
 
             List<AgentResult> logs = await debug.CollectLogs(ct);
