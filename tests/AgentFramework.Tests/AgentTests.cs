@@ -47,7 +47,7 @@ namespace AgentFramework.Tests
 
         private List<string> Destinations(ushort serviceId, ushort methodId)
         {
-            return loopback.Controller.Received.Last(m => m.type == RequestType.Create(serviceId, methodId)).agentIds;
+            return loopback.LastRequest(serviceId, methodId).agentIds;
         }
 
         [Fact]

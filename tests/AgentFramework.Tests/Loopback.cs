@@ -23,12 +23,16 @@ namespace AgentFramework.Tests
         }
 
         /// <summary>
-        /// The parameters of the last request that the controller received for this method.
+        /// The last request that the controller received for this method.
         /// </summary>
+        public HttpComm.Message LastRequest(ushort serviceId, ushort methodId)
+        {
+            return Controller.Received.Last(m => m.type == RequestType.Create(serviceId, methodId));
+        }
+
         public T Received<T>(ushort serviceId, ushort methodId)
         {
-            HttpComm.Message request = Controller.Received.Last(m => m.type == RequestType.Create(serviceId, methodId));
-            return ProtoBufDataSerializer.Deserialize<T>(request.data);
+            return ProtoBufDataSerializer.Deserialize<T>(LastRequest(serviceId, methodId).data);
         }
 
         public static bool IsException(HttpComm.Message reply)
