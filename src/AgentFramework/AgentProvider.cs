@@ -77,8 +77,11 @@ namespace AgentFramework
             agentDestinations.Clear();
             agentDestinations.Add(agent);
             List<AgentResult> results = await GetAgentInfo(ct);
-            // Indexing assumes at least one result. An empty list throws
-            // ArgumentOutOfRangeException here, not GetAgentInfoException.
+            // An empty list has no result to read and is reported as a general error.
+            if (results.Count == 0)
+            {
+                throw new GetAgentInfoException(AgentErrorCode.eerror_general_error, unchecked((int)0x80004005));
+            }
             var result = results[0];
             if (!result.Succeded)
             {
@@ -113,6 +116,10 @@ namespace AgentFramework
             agentDestinations.Clear();
             agentDestinations.Add(agent);
             List<AgentResult> results = await GetAgentSystemInfo(systemInfoType, ct);
+            if (results.Count == 0)
+            {
+                throw new GetAgentSystemInfoException(AgentErrorCode.eerror_general_error, unchecked((int)0x80004005));
+            }
             var result = results[0];
             if (!result.Succeded)
             {
@@ -179,7 +186,12 @@ namespace AgentFramework
                 IntegratorController.ResultsList resultList = await this.Call<IntegratorController.ResultsList, IntegratorController.ShutdownParameters>(3, parameters, ct);
                 ct.ThrowIfCancellationRequested();
                 log.Info("Reboot finished.");
-                var result = Common.ExtractAgentResultList(resultList)[0];
+                var results = Common.ExtractAgentResultList(resultList);
+                if (results.Count == 0)
+                {
+                    throw new ShutdownException(AgentErrorCode.eerror_general_error, unchecked((int)0x80004005));
+                }
+                var result = results[0];
                 if (!result.Succeded)
                 {
                     throw new ShutdownException((AgentErrorCode)result.ErrorCode, result.SystemErrorCode);
@@ -211,7 +223,12 @@ namespace AgentFramework
                 IntegratorController.ResultsList resultList = await this.Call<IntegratorController.ResultsList, IntegratorController.ShutdownParameters>(4, parameters, ct);
                 ct.ThrowIfCancellationRequested();
                 log.Info("Reboot finished.");
-                var result = Common.ExtractAgentResultList(resultList)[0];
+                var results = Common.ExtractAgentResultList(resultList);
+                if (results.Count == 0)
+                {
+                    throw new ShutdownException(AgentErrorCode.eerror_general_error, unchecked((int)0x80004005));
+                }
+                var result = results[0];
                 if (!result.Succeded)
                 {
                     throw new ShutdownException((AgentErrorCode)result.ErrorCode, result.SystemErrorCode);
@@ -249,6 +266,10 @@ namespace AgentFramework
             agentDestinations.Clear();
             agentDestinations.Add(agent);
             List<AgentResult> results = await SendMessage(messageText, ct);
+            if (results.Count == 0)
+            {
+                throw new SendMessageException(AgentErrorCode.eerror_general_error, unchecked((int)0x80004005));
+            }
             var result = results[0];
             if (!result.Succeded)
             {
@@ -620,6 +641,10 @@ namespace AgentFramework
                 agentDestinations.Clear();
                 agentDestinations.Add(agent);
                 var results = await NewSettings(policyId, ct);
+                if (results.Count == 0)
+                {
+                    throw new AgentServiceException(AgentErrorCode.eerror_general_error, unchecked((int)0x80004005));
+                }
                 var result = results[0];
                 if (!result.Succeded)
                 {
