@@ -46,7 +46,7 @@ namespace AgentFramework
             EnrichNetworkAdapterConfigurations();
             EnrichPhysicalMemory();
             EnrichProcessors();
-            EnrishLogicalDisks();
+            EnrichLogicalDisks();
             EnrichUserProfiles();
             EnrichDeviceType();
 
@@ -152,13 +152,13 @@ namespace AgentFramework
                 _systemInfo.networkAdapterConfiguration = new List<NetworkAdapterConfiguration>();
                 if (_deserializedSystemInfo.networkAdapterConfiguration.Count > 0)
                 {
-                    foreach (var networkAdapterConfigurations in _deserializedSystemInfo.networkAdapterConfiguration)
+                    foreach (var win32NetworkAdapterConfiguration in _deserializedSystemInfo.networkAdapterConfiguration)
                     {
                         _systemInfo.networkAdapterConfiguration.Add(new NetworkAdapterConfiguration
                         {
-                            description = networkAdapterConfigurations.descriptionSpecified ? networkAdapterConfigurations.description : null,
-                            ipAddress = networkAdapterConfigurations.ipAddress,
-                            macAddress = networkAdapterConfigurations.macAddressSpecified ? networkAdapterConfigurations.macAddress : null
+                            description = win32NetworkAdapterConfiguration.descriptionSpecified ? win32NetworkAdapterConfiguration.description : null,
+                            ipAddress = win32NetworkAdapterConfiguration.ipAddress,
+                            macAddress = win32NetworkAdapterConfiguration.macAddressSpecified ? win32NetworkAdapterConfiguration.macAddress : null
                         });
                     }
                 }
@@ -197,7 +197,7 @@ namespace AgentFramework
             }
         }
 
-        private void EnrishLogicalDisks()
+        private void EnrichLogicalDisks()
         {
             if (typeof(T) == typeof(List<LogicalDisk>) || _isSystemRequest)
             {
