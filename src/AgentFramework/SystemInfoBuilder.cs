@@ -255,9 +255,8 @@ namespace AgentFramework
             // deviceTypeSpecified is set.
             if (_deserializedSystemInfo.deviceType != null && (typeof(T) == typeof(SystemInfo.DeviceType) || _isSystemRequest))
             {
-                // When the type is not flagged as specified, the value falls back to 2 cast to
-                // DeviceType.
-                _systemInfo.deviceType = (SystemInfo.DeviceType)(_deserializedSystemInfo.deviceTypeSpecified ? (int)_deserializedSystemInfo.deviceType.Value : 2);
+                // When the type is not flagged as specified, the value falls back to Workstation.
+                _systemInfo.deviceType = _deserializedSystemInfo.deviceTypeSpecified ? (SystemInfo.DeviceType)_deserializedSystemInfo.deviceType.Value : SystemInfo.DeviceType.Workstation;
                 if (typeof(T) == typeof(SystemInfo.DeviceType))
                 {
                     _result = (T)(object)_systemInfo.deviceType;
