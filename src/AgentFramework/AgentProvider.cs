@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace AgentFramework
 {
     [ServiceId(14)]
-    [CommunicationId(255)]
+    [CommunicationId((byte)CommunicationId.Agent)]
     public class Agent : ForwardService, IAgentSettings
     {
         #region Notifications from Agent - delegates
@@ -937,8 +937,8 @@ namespace AgentFramework
         }
 
         /// <summary>
-        /// Communication ids for the controller and the agent. The agent id matches
-        /// CommunicationId(255) on Agent.
+        /// Communication ids for the controller and the agent. The agent id is the
+        /// CommunicationId of Agent.
         /// </summary>
         public const byte controllerCommId = 254;
         public const byte agentCommId = 255;

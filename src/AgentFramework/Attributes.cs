@@ -31,12 +31,9 @@ namespace AgentFramework
         public byte Id { get; private set; }
     }
 
-    /// <summary>
-    /// The values of Common.controllerCommId and Common.agentCommId.
-    /// </summary>
     public enum CommunicationId : byte
     {
-        Controller = 254,
-        Agent = 255
+        Controller = Common.controllerCommId,
+        Agent = Common.agentCommId
     }
 }

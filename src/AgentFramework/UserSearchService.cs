@@ -9,8 +9,8 @@ namespace AgentFramework
     /// <summary>
     /// The service and communication identifiers are attribute values fixed at declaration.
     /// </summary>
-    [ServiceId((ushort)19)]
-    [CommunicationId((byte)254)]
+    [ServiceId(19)]
+    [CommunicationId((byte)CommunicationId.Controller)]
     public class UserSearchService : DuplexHttpService
     {
         #region Private Members
@@ -55,7 +55,7 @@ namespace AgentFramework
                 // Operation 1 on the agent channel carries the pattern and the result limit; the
                 // agent does the search.
                 Users users = await Call<Users, SearchForUserParameters>(
-                    (ushort)1,
+                    1,
                     new SearchForUserParameters
                     {
                         searchPattern = searchPattern,
@@ -99,7 +99,7 @@ namespace AgentFramework
             {
                 // Agent errors are rethrown as ComputerDiscoveryException, keeping the numeric
                 // error code and HResult but not the original exception.
-                throw new ComputerDiscoveryException((ControllerErrorCode)((uint)ex.ErrorCode), ex.HResult);
+                throw new ComputerDiscoveryException((ControllerErrorCode)ex.ErrorCode, ex.HResult);
             }
         }
 
