@@ -401,7 +401,7 @@ namespace AgentFramework
                 // This assumes that when licenseType is Antivirus, the license object is an
                 // AntivirusLicense. Any other type makes the 'as' cast yield null, and reading
                 // .valid then throws.
-                license = ProtoBufDataSerializer.Serialize<IntegratorController.AntivirusLicense>(new IntegratorController.AntivirusLicense { valid = ((object)agentLicense.license as AntivirusLicense).valid });
+                license = ProtoBufDataSerializer.Serialize<IntegratorController.AntivirusLicense>(new IntegratorController.AntivirusLicense { valid = (agentLicense.license as AntivirusLicense).valid });
             }
             if (license == null)
             {
