@@ -659,12 +659,12 @@ namespace AgentFramework
 
         /// <summary>
         /// Tells the agents in agentDestinations that new settings exist for the policy. settingsId
-        /// is always -1 here. AgentException is not translated in this overload.
+        /// is always SettingType.Main here. AgentException is not translated in this overload.
         /// </summary>
         public async System.Threading.Tasks.Task<IList<AgentResult>> NewSettings(string policyId, System.Threading.CancellationToken ct)
         {
             log.Info("Notify agent on new settings");
-            IntegratorController.NewSettingsParameters param = new IntegratorController.NewSettingsParameters { policyId = policyId, settingsId = -1 };
+            IntegratorController.NewSettingsParameters param = new IntegratorController.NewSettingsParameters { policyId = policyId, settingsId = (int)SettingType.Main };
             IntegratorController.ResultsList resultList = await this.Call<IntegratorController.ResultsList, IntegratorController.NewSettingsParameters>(NewSettingsMethodId, param, ct);
             ct.ThrowIfCancellationRequested();
             log.Info("Agent notified.");

@@ -227,12 +227,12 @@ namespace AgentFramework
         {
             log.Info("NewSettings ...");
 
-            // Only policyId comes from the caller; settingsId is always sent as -2.
+            // Only policyId comes from the caller; settingsId is always sent as SettingType.Controller.
             var request = new PC.NewSettingsParameters()
             {
                 policyId = policyId,
 
-                settingsId = -2,
+                settingsId = (int)PC.GetSettingsParameters.SettingType.Controller,
             };
 
             await Call((ushort)ServiceMethod.NewSettingsMethodId, request, ct);
